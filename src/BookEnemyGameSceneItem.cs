@@ -38,7 +38,7 @@ public class BookEnemyGameSceneItem : MonoBehaviour
             EnemyBackgroundImage.SetActive(true);
             GameSceneBackgroundImage.SetActive(false);
 
-            NameText.text = EI.Name + EI.Attribute[AttriburesIndex];
+            NameText.text = EI.Name + EI.Attribute[EI.AttributeIndex + AttriburesIndex];
             ImageIcon.sprite = BEGSP.PP.EventImageList[EI.ImageIndex + AttriburesIndex];
         }
         else

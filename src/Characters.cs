@@ -169,7 +169,7 @@ public class Characters{
         {
             for (int i = 0; i < bag.Length; i++)
             {
-                if (bag[i].name == Name)
+                if (bag[i].Name == Name)
                 {
                     return bag[i];
                 }

@@ -23,8 +23,7 @@ public class EnemyGameSceneILLustrationItem : MonoBehaviour
 	}
 
     /// <summary>
-    /// Name uses AttributeIndex plus the variant, while the cell uses the variant alone; both agree
-    /// only when AttributeIndex is 0.
+    /// Name uses AttributeIndex plus the variant, as the cell does.
     /// </summary>
     public void Reset(EnemyILLustration EI,int Index)
     {

@@ -127,11 +127,11 @@ public class PlayPage : Page
         ChangeShowPage(0);
         Character = GSInstance.Character;
         PS.Character = Character;
-        // A save that has reached road 3000 goes straight to page 11. The rest of this method
-        // still runs on the page that is being deactivated.
+        // A save that has reached road 3000 goes straight to page 11.
         if (Character.Road >= 3000)
         {
             PageController.Instance.pageChangeByID(11);
+            return;
         }
         Character.LoadQuantity();
         PS.ResetEventList();
@@ -584,9 +584,8 @@ public class PlayPage : Page
         print("UPdate " + Time.time);
         int TransureMoney = Character.money;
         int TransureHonor = GSInstance.Player.Honor;
-        // The money button unlocks at 1000, the same as the price charged. The honour button
-        // unlocks at 50, while the honour draw charges 100.
-        if (TransureHonor >= 50)
+        // Each button unlocks at its draw's price: 100 honour, 1000 money.
+        if (TransureHonor >= 100)
         {
             TransureBtn[0].interactable = true;
         }

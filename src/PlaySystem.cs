@@ -427,10 +427,11 @@ public class PlaySystem : MonoBehaviour {
     }
     public void FindBoss()
     {
-        // Slot 9 of EnemyList must hold the boss. EnemyHp is not reset here.
+        // Slot 9 of EnemyList must hold the boss.
         nowEvent = EnemyList[9];
         nowEnemy = EnemyList[9];
         nowEvent.Reset();
+        EnemyHp = nowEnemy.HP;
         nowEvent.Run(this, Character);
         PP.UpdateCanClickBtn();
     }

@@ -116,14 +116,13 @@ public class Players
     }
     private void ResetBadBehaviorList()
     {
-        // Slot 5 is never assigned, so it keeps the array default of false.
         BadBehaviorList = new bool[11];
         BadBehaviorList[0] = false;
         BadBehaviorList[1] = false;
         BadBehaviorList[2] = true;
         BadBehaviorList[3] = true;
         BadBehaviorList[4] = true;
-        BadBehaviorList[4] = true;
+        BadBehaviorList[5] = true;
         BadBehaviorList[6] = false;
         BadBehaviorList[7] = false;
         BadBehaviorList[8] = false;
