@@ -134,6 +134,4 @@ public class ProfileTests : SceneTest
     {
         return screen.Split('\n').Where(line => prefixes.Any(p => line.StartsWith("  " + p))).ToArray();
     }
-
-    static string Flat(string screen) { return string.Join(" / ", screen.Split('\n').Select(line => line.Trim())); }
 }

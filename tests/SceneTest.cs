@@ -39,6 +39,12 @@ public abstract class SceneTest : IDisposable
         return screen;
     }
 
+    /// <summary>The screen on one line, its lines joined by " / ".</summary>
+    protected static string Flat(string screen)
+    {
+        return string.Join(" / ", screen.Split('\n').Select(line => line.Trim()));
+    }
+
     /// <summary>Starts the program and creates a character: the journey page is open.</summary>
     protected static Characters NewRun()
     {
