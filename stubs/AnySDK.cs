@@ -9,8 +9,6 @@ namespace anysdk
 {
     public enum AdsType
     {
-        AD_TYPE_BANNER,
-        AD_TYPE_FULLSCREEN,
         AD_TYPE_INTERSTITIAL,
         AD_TYPE_REWARDEDVIDEO,
     }

@@ -157,7 +157,7 @@ namespace UnityEngine
             foreach (Component c in go.components) c.MarkDestroyed();
             foreach (Transform child in go.transform.children) DestroyTree(child.gameObject);
             objects.Remove(go);
-            behaviours.RemoveAll(b => b.gameObject == (object)go);
+            behaviours.RemoveAll(b => ReferenceEquals(b.gameObject, go));
         }
 
         /// <summary>

@@ -162,8 +162,6 @@ namespace UnityEngine
             if (newParent != null) newParent.children.Add(this);
         }
 
-        public int childCount { get { return children.Count; } }
-
         public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
     }
 

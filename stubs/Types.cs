@@ -96,7 +96,5 @@ namespace UnityEngine
             float value;
             return parameters.TryGetValue(name, out value) ? value : 0;
         }
-
-        public int GetInteger(string name) { return (int)GetFloat(name); }
     }
 }

@@ -13,8 +13,8 @@ public class ProfileTests : SceneTest
         GS.ChangeHonor(500);
         string screen = Click("HonorShop");
         var shop = (HonorShopPage)PageController.Instance.Pages[5];
-        Assert.Equal(2 + 4 + 5, shop.Content.childCount);
-        Assert.All(shop.Content.Cast<Transform>(), row => Assert.InRange(row.childCount, 1, 3));
+        Assert.Equal(2 + 4 + 5, shop.Content.Cast<Transform>().Count());
+        Assert.All(shop.Content.Cast<Transform>(), row => Assert.InRange(row.Cast<Transform>().Count(), 1, 3));
         Assert.Contains("BehaviorName: 赤血族 / [BehaviorBuy off] / BehaviorPriceText: 已拥有", Flat(screen));
         Assert.Contains("BehaviorName: 黄沙族 / [BehaviorBuy off] / BehaviorPriceText: 未拥有", Flat(screen));
         Assert.Contains("BehaviorName: 平凡 / [BehaviorBuy] / BehaviorPriceText: 400点", Flat(screen));
