@@ -108,8 +108,8 @@ public class ProfileTests : SceneTest
         Assert.Contains("Road: 进度: 0/100", first[3]);
         Assert.Contains("ItemQ: X", first[4]);
         string[] second = Play("click Continue", "click Item");
-        Assert.Equal(Lines(first[3], "Atk:", "Money:", "HP:", "MP:", "SP:", "Road:", "BehaviorList:"),
-            Lines(second[1], "Atk:", "Money:", "HP:", "MP:", "SP:", "Road:", "BehaviorList:"));
+        string[] stats = { "Atk:", "Money:", "HP:", "MP:", "SP:", "Road:", "BehaviorList:" };
+        Assert.Equal(Lines(first[3], stats), Lines(second[1], stats));
         Assert.Equal(Lines(first[4], "ItemQ:"), Lines(second[2], "ItemQ:"));
         Assert.DoesNotContain("恭喜你抽到", second[1]);
     }
