@@ -16,7 +16,7 @@ namespace UnityEngine
         internal static readonly List<Object> destroyQueue = new List<Object>();
         internal static readonly Queue<Action> nextFrames = new Queue<Action>();
         static readonly Dictionary<int, Action> scenes = new Dictionary<int, Action>();
-        static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
+        static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
         static int pendingScene = -1;
         static bool loaded;
         internal static int frameCount;
@@ -121,12 +121,12 @@ namespace UnityEngine
         internal static MethodInfo FindMethod(Type type, string name, params Type[] parameters)
         {
             MethodInfo found;
-            if (methods.TryGetValue((type, name), out found)) return found;
+            if (methods.TryGetValue((type, name, parameters.Length), out found)) return found;
             for (Type t = type; found == null && t != typeof(MonoBehaviour); t = t.BaseType)
             {
                 found = t.GetMethod(name, BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, parameters, null);
             }
-            return methods[(type, name)] = found;
+            return methods[(type, name, parameters.Length)] = found;
         }
 
         static void Call(MonoBehaviour b, string name)
