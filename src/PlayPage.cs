@@ -134,7 +134,11 @@ public class PlayPage : Page
             return;
         }
         Character.LoadQuantity();
-        PS.ResetEventList();
+        // A return to this page while an event is under way keeps that event and its enemy.
+        if (PS.nowEvent == null)
+        {
+            PS.ResetEventList();
+        }
         GSInstance.changeBG(Character.RaceBGIndex);
         ImageIcon.sprite = ResourcesSystem.Instance.RaceImage[Character.ImageIcon];
         UpdateCanClickBtn();
@@ -353,7 +357,7 @@ public class PlayPage : Page
         //把之前沒出現過的地點變成出現過 並記錄
         if (!GSInstance.Player.BookGameSceneList[GameSceneIndex])
         {
-            GSInstance.Player.BookGameSceneList[GameSceneIndex] = true;
+            GSInstance.ChangeBehaviorList(5, GameSceneIndex, true);
             Debug.Log("BookGameSceneList:"+ GameSceneIndex);
         }
         //找沒東西的BGM
@@ -409,14 +413,12 @@ public class PlayPage : Page
         Character.changeSP(RestSp);
         PS.changeSP(RestSp);
         // Resting without food costs one fifth of max health, rounded down. For example, 123 max
-        // health costs 24. The health check afterwards handles the case where this kills the
-        // character.
+        // health costs 24. PS.changeHP checks whether this kills the character.
         int HP = Character.hpMax / 5;
         Character.changeHP(-HP);
         PS.changeHP(-HP);
         GSInstance.playSound(2);
         UpdateCanClickBtn();
-        PS.CheckCharacterHP();
         Character.ChangeShop();
         GSInstance.Save();
     }

@@ -156,14 +156,23 @@ public class JourneyTests : SceneTest
         Assert.Contains("[Ahead]", screen);
 
         Meet(2);
+        attribute = PS.nowEnemy.Attribute;
+        PS.EnemyList[0].Range = 0;
+        PS.EnemyList[1].Range = 1;
         Click("Button1");
+        Click("Item");
+        Click("Back");
         Hero.bag[1].Quantity = Hero.bag[2].Quantity = 0;
         Hero.bag[3].Quantity = 1;
         Click("Item");
+        int money = Hero.money;
         screen = Click("UseItem");
         Assert.Equal("PlayPage", ActivePage);
         Assert.Contains("MessageText: 胜利! 你获得金钱 $", screen);
         Assert.Equal(0, Hero.bag[3].Quantity);
+        Assert.True(GS.Player.BookEnemyList[attribute]);
+        Assert.False(GS.Player.BookEnemyList[4]);
+        Assert.InRange(Hero.money - money, 1, (int)(54 * Hero.GetMoney));
 
         Meet(2);
         Click("Button1");
@@ -242,8 +251,11 @@ public class JourneyTests : SceneTest
 
         Hero.hp = 24;
         Hero.sp = 1;
+        Hero.RestartCount = 0;
+        Hero.money = 400;
         Click("Rest");
-        Click("Button1");
+        Assert.Contains("MessageText: 你已获得了 10点 荣誉点数", Click("Button1"));
         Assert.Equal("GameoverPage", ActivePage);
+        Assert.Equal(10, GS.GetHonor());
     }
 }

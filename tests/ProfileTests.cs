@@ -107,11 +107,12 @@ public class ProfileTests : SceneTest
         Assert.Contains("[Continue]", first[6]);
         Assert.Contains("Road: 进度: 0/100", first[3]);
         Assert.Contains("ItemQ: X", first[4]);
-        string[] second = Play("click Continue", "click Item");
+        string[] second = Play("click Book", "click GameSceneBtn", "click BackBtn", "click Back", "click Continue", "click Item");
+        Assert.Contains("NameText: 废墟", second[2]);
         string[] stats = { "Atk:", "Money:", "HP:", "MP:", "SP:", "Road:", "BehaviorList:" };
-        Assert.Equal(Lines(first[3], stats), Lines(second[1], stats));
-        Assert.Equal(Lines(first[4], "ItemQ:"), Lines(second[2], "ItemQ:"));
-        Assert.DoesNotContain("恭喜你抽到", second[1]);
+        Assert.Equal(Lines(first[3], stats), Lines(second[5], stats));
+        Assert.Equal(Lines(first[4], "ItemQ:"), Lines(second[6], "ItemQ:"));
+        Assert.DoesNotContain("恭喜你抽到", second[5]);
     }
 
     /// <summary>Runs the program on this test's save file; gives the screen after each command.</summary>
