@@ -15,19 +15,19 @@ public static class GameScene
         var gs = Add<GameSystem>("GameSystem", null);
         var rs = Add<ResourcesSystem>("ResourcesSystem", null);
         rs.ItemList = Many<Item>(rs.transform, Numbered("Item", 1, 10));
-        rs.ItemImageList = Sprites("ItemImage", 10);
-        rs.RaceImage = Sprites("Race", 12);
+        rs.ItemImageList = Placeholders<Sprite>("ItemImage", 10);
+        rs.RaceImage = Placeholders<Sprite>("Race", 12);
 
         var bg = Add<Background>("Background", null);
         bg.AS = bg.gameObject.AddComponent<AudioSource>();
         bg.BGIMG = Img("BGIMG", bg.transform);
-        bg.Music = Clips("Music", 13);
+        bg.Music = Placeholders<AudioClip>("Music", 13);
         bg.AS.clip = bg.Music[0];
         bg.AS.Play();
-        bg.BackgroundImage = Sprites("BackgroundImage", 13);
+        bg.BackgroundImage = Placeholders<Sprite>("BackgroundImage", 13);
         var se = Add<SoundEffect>("SoundEffect", null);
         se.AS = se.gameObject.AddComponent<AudioSource>();
-        se.Sound = Clips("Sound", 19);
+        se.Sound = Placeholders<AudioClip>("Sound", 19);
 
         var ps = Add<PlaySystem>("PlaySystem", null);
         ps.SC = Add<ShowCharacters>("ShowCharacters", ps.transform);
@@ -93,7 +93,7 @@ public static class GameScene
         honor.GSInstance = gs;
         honor.SP = select;
         honor.HonorText = Txt("HonorText", honor.transform);
-        honor.BehaviorIconList = Sprites("BehaviorIcon", 12);
+        honor.BehaviorIconList = Placeholders<Sprite>("BehaviorIcon", 12);
         honor.Content = Content(honor.transform);
         honor.HList = row;
         var honorItem = Add<HonorItem>("HonorItem", templates);
@@ -247,8 +247,8 @@ public static class GameScene
         play.PS = ps;
         ps.PP = play;
         play.waitTime = 0.5f;
-        play.EventImageList = Sprites("EventImage", 27);
-        play.GameBackground = Sprites("GameBackground", 7);
+        play.EventImageList = Placeholders<Sprite>("EventImage", 27);
+        play.GameBackground = Placeholders<Sprite>("GameBackground", 7);
         play.MinMoney = 100;
         play.MaxMoney = 1000;
         play.TreasureRange = new[] { 3, 4, 3 };
@@ -333,14 +333,10 @@ public static class GameScene
         return button;
     }
 
-    static Sprite[] Sprites(string name, int count)
+    /// <summary>Blank art or sound placeholders, named name0, name1, ...</summary>
+    static T[] Placeholders<T>(string name, int count) where T : UnityEngine.Object, new()
     {
-        return Enumerable.Range(0, count).Select(i => new Sprite { name = name + i }).ToArray();
-    }
-
-    static AudioClip[] Clips(string name, int count)
-    {
-        return Enumerable.Range(0, count).Select(i => new AudioClip { name = name + i }).ToArray();
+        return Numbered(name, 0, count).Select(n => new T { name = n }).ToArray();
     }
 
     static string[] Numbered(string name, int first, int count)

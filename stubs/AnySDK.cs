@@ -1,6 +1,6 @@
-// Stand-in for the AnySDK ad SDK, an ad service that is not rebuilt here. init keeps its arguments
-// and calls nothing; showAds prints that an ad is shown and answers the listener on later frames.
-// It fakes no payment, login or network.
+// Stand-in for the AnySDK ad SDK, an ad service that is not rebuilt here. init does nothing;
+// showAds prints that an ad is shown and answers the listener on later frames. It fakes no
+// payment, login or network.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -16,13 +16,11 @@ namespace anysdk
     public class AnySDK
     {
         static readonly AnySDK instance = new AnySDK();
-        string[] settings;
 
         public static AnySDK getInstance() { return instance; }
 
         public void init(string appKey, string appSecret, string privateKey, string oauthLoginServer)
         {
-            settings = new[] { appKey, appSecret, privateKey, oauthLoginServer };
         }
     }
 
