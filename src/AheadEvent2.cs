@@ -78,7 +78,7 @@ public class AheadEvent2 : EnemyEvent
                 rate -= TempEnemyList[i].Range;
             }
 
-            if (rate <= 0)
+            if (rate < 0)
             {
                 nowEnemyEvent = TempEnemyList[i];
                 nowEnemyEvent.Reset();

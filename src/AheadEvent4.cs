@@ -61,8 +61,8 @@ public class AheadEvent4 : EnemyEvent
         }
         else
         {
-            PS.AddMessage("金钱不足 战斗吧", 8, 0.5f);
             Fight_Click();
+            PS.AddMessage("金钱不足 战斗吧", 8, 0.5f);
         }
     }
 

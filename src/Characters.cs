@@ -226,7 +226,7 @@ public class Characters{
         for (int i = 0; i < bag.Length; i++)
         {
             Random -= bag[i].Range;
-            if (Random <= 0)
+            if (Random < 0)
             {
                 // Earlier slots are checked for the same Index; a repeat rerolls recursively until
                 // unique.

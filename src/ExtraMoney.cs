@@ -30,8 +30,6 @@ public class ExtraMoney : MonoBehaviour
 
 	void Start ()
     {
-        // Start treats the scene start as the last claim, so the first reward only unlocks
-        // Distance seconds after loading.
         countTime = Time.time;
         Geted = true;
         Reset();

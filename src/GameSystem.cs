@@ -31,11 +31,11 @@ public class GameSystem : MonoBehaviour
 
     private void Awake()
     {
-        // A second copy destroys its object, but execution continues and still takes over Instance
-        // and runs initialisation.
+        // A second copy destroys its object and stops: the first keeps Instance.
         if (Instance != null && Instance != this)
         {
             Destroy(this.gameObject);
+            return;
         }
 
 

@@ -11,11 +11,11 @@ public class PageController : MonoBehaviour
     #endregion
     void Awake()
     {
-        // Only the first controller survives. A duplicate destroys its object, but Instance is
-        // still set to the duplicate below.
+        // Only the first controller survives. A duplicate destroys its object and stops.
         if (Instance != null && Instance != this)
         {
             Destroy(this.gameObject);
+            return;
         }
         Instance = this;
     }

@@ -51,8 +51,8 @@ public class PlayPage : Page
     // Use this for initialization
     void Start()
     {
-        // The ad cooldown is counted from the time the scene starts, so the ad draw is locked for
-        // AdsWaitTime seconds after launch.
+        // The ad draw starts unlocked: AdsStartTime is zeroed after Reset, so the first Update ends
+        // the countdown at once; the cooldown follows each ad draw.
         AdsCountTime = Time.time;
         Reseted = true;
         Reset();

@@ -80,9 +80,8 @@ public class PlaySystem : MonoBehaviour {
         // 如果静态实例已经创建并且与我们不同，那么销毁这个GO
         if (Instance != null && Instance != this)
         {
-            // The duplicate's GameObject is destroyed, but Instance is still set to this object on
-            // the next line.
             Destroy(this.gameObject);
+            return;
         }
         Instance = this;
         Initial = true;
@@ -450,9 +449,8 @@ public class PlaySystem : MonoBehaviour {
             }
             MaxRange += AheadEventList[i].Range;
         }
-        // The draw lies in [0, MaxRange). A draw of 0 makes the first eligible event win at its
-        // first subtraction, so that event gets one extra chance; e.g. weights 3 and 2 give odds
-        // of 4 and 1 out of 5.
+        // The draw lies in [0, MaxRange), so each event wins as many draws as its weight; e.g.
+        // weights 3 and 2 give odds of 3 and 2 out of 5.
         int Random2 = UnityEngine.Random.Range(0, MaxRange);
         for (int i = 0; i < AheadEventList.Length; i++)
         {
@@ -462,7 +460,7 @@ public class PlaySystem : MonoBehaviour {
             }
             Random2 -= AheadEventList[i].Range;
 
-            if (Random2 <= 0)
+            if (Random2 < 0)
             {
                 nowEvent = AheadEventList[i];
                 nowEvent.Reset();
@@ -522,7 +520,7 @@ public class PlaySystem : MonoBehaviour {
         {
             Random2 -= TrainingEventList[i].Range;
 
-            if (Random2 <= 0)
+            if (Random2 < 0)
             {
                 TrainingEventList[i].Run(this, Character);
                 return;
@@ -551,7 +549,7 @@ public class PlaySystem : MonoBehaviour {
         {
             Random2 -= TrainingEventList[i].Range;
 
-            if (Random2 <= 0)
+            if (Random2 < 0)
             {
                 return TrainingEventList[i].CountRun(this, Character);
             }

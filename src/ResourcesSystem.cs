@@ -26,6 +26,7 @@ public class ResourcesSystem : MonoBehaviour {
         if (Instance != null && Instance != this)
         {
             Destroy(this.gameObject);
+            return;
         }
         Instance = this;
         _Initialization();
